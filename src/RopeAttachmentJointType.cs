@@ -1,0 +1,4 @@
+public enum RopeAttachmentJointType {
+	Fixed,
+	Hinge
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WebViewTest : MonoBehaviour {
+
+	public static bool ismoreGamesShowing;
+}
