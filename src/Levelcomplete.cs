@@ -47,6 +47,9 @@ public class Levelcomplete : MonoBehaviour {
 		//unlocks the count for the levelselect and unlocks the next
 		//level and saves it
 		
+        // showRating sets the star tween and levelscore for this run, so it runs before the score
+        // is saved.
+        showRating();
          PlayerPrefs.SetInt(gameEnum.Score, PlayerPrefs.GetInt(gameEnum.Score)+ levelscore + timebonus +goodsscore);
         // Only ever raises the stored count. Replaying an earlier level never locks later ones
         // again.
@@ -75,9 +78,7 @@ public class Levelcomplete : MonoBehaviour {
 			PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
 		}
 		
-        // showRating sets the star tween and levelscore for this run. storeBestTime then writes
-        // the time labels.
-        showRating();
+        // storeBestTime writes the time labels.
 		storeBestTime();
 		
 		
@@ -607,7 +608,7 @@ public class Levelcomplete : MonoBehaviour {
         levelscore = 5000;
 		}
 //		 #####################SHOW STARS IF TIME IS MORE THAN 02 MINS AND LESS THAN 03 MINS###################################
-        else if (_totalSecs > 120f && _totalSecs < 180f)
+        else if (_totalSecs >= 120f && _totalSecs < 180f)
         {
         //show 2 stars and 3000 score
 		print("SHOW 2 STARS");
@@ -620,8 +621,8 @@ public class Levelcomplete : MonoBehaviour {
         {
         //show 1 stars and 1000 score
 		print("SHOW 1 STARS");
-		// The branch below covers 180 s and over, plus the exact boundary values. It gives 1 star
-		// and 1000. The log text does not match the star count.
+		// The branch below covers 180 s and over. It gives 1 star and 1000. The log text does not
+		// match the star count.
 		GUI_LevelCmpltd.myScript.Star1Tweeen();
         print("GREAT.....SHOW 5 STARS");
         levelscore = 1000;
