@@ -12,8 +12,9 @@ public class iTween : MonoBehaviour
 	public enum EaseType { linear, easeInCubic, easeOutElastic }
 
 	Hashtable args;
+	EaseType ease;
 	bool fade, running, done;
-	float elapsed;
+	float delay, time, elapsed;
 	Vector3 from, to;
 
 	public static Hashtable Hash (params object[] args)
@@ -35,6 +36,9 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween> ();
 		tween.args = args;
 		tween.fade = fade;
+		tween.delay = tween.Number ("delay", 0);
+		tween.time = tween.Number ("time", 1);
+		tween.ease = (EaseType) Enum.Parse (typeof (EaseType), args ["easetype"].ToString (), true);
 	}
 
 	float Number (string key, float otherwise)
@@ -47,7 +51,6 @@ public class iTween : MonoBehaviour
 		if (done)
 			return;
 		elapsed += Time.deltaTime;
-		float delay = Number ("delay", 0), time = Number ("time", 1);
 		if (elapsed < delay)
 			return;
 		if (!running) {
@@ -56,8 +59,7 @@ public class iTween : MonoBehaviour
 			to = fade ? new Vector3 (Number ("alpha", from.x), 0, 0) : new Vector3 (Number ("x", from.x), Number ("y", from.y), from.z);
 		}
 		float t = time > 0 ? Math.Min (1, (elapsed - delay) / time) : 1;
-		EaseType ease = (EaseType) Enum.Parse (typeof (EaseType), args ["easetype"].ToString (), true);
-		Vector3 now = new Vector3 (Ease (ease, from.x, to.x, t), Ease (ease, from.y, to.y, t), Ease (ease, from.z, to.z, t));
+		Vector3 now = new Vector3 (Ease (from.x, to.x, t), Ease (from.y, to.y, t), Ease (from.z, to.z, t));
 		if (fade)
 			guiTexture.color.a = now.x;
 		else
@@ -65,7 +67,7 @@ public class iTween : MonoBehaviour
 		done = t >= 1;
 	}
 
-	static float Ease (EaseType ease, float start, float end, float t)
+	float Ease (float start, float end, float t)
 	{
 		if (t >= 1)
 			return end;
