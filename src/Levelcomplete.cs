@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Level-complete screen. Start runs once per visit. It saves score and unlocks, rates the run,
+/// Level-complete screen. Start runs once per visit. It rates the run, saves score and unlocks,
 /// records the best time, and queues the advert. Button presses are handled in Update.
 /// </summary>
 public class Levelcomplete : MonoBehaviour {
@@ -607,7 +607,7 @@ public class Levelcomplete : MonoBehaviour {
         draw3Stars = true;
         levelscore = 5000;
 		}
-//		 #####################SHOW STARS IF TIME IS MORE THAN 02 MINS AND LESS THAN 03 MINS###################################
+//		 #####################SHOW STARS IF TIME IS 02 MINS OR MORE AND LESS THAN 03 MINS###################################
         else if (_totalSecs >= 120f && _totalSecs < 180f)
         {
         //show 2 stars and 3000 score
