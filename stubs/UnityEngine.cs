@@ -267,12 +267,17 @@ namespace UnityEngine
 				if (!Call (due.Item1, due.Item2))
 					Console.WriteLine ("Trying to Invoke method: " + due.Item2 + " couldn't be called.");
 			}
-			if (levelToLoad != null) {
-				objects.Clear ();
-				behaviours.Clear ();
-				invokes.Clear ();
-				levelToLoad = null;
-			}
+			if (levelToLoad != null)
+				EndScene ();
+		}
+
+		// The scene's objects and pending Invokes end with it.
+		static void EndScene ()
+		{
+			objects.Clear ();
+			behaviours.Clear ();
+			invokes.Clear ();
+			levelToLoad = null;
 		}
 
 		public static void Run (float seconds)
@@ -296,12 +301,9 @@ namespace UnityEngine
 		// A fresh engine, as at the player's start: for the tests.
 		public static void Reset ()
 		{
+			EndScene ();
 			levelsLoaded.Clear ();
-			objects.Clear ();
-			behaviours.Clear ();
-			invokes.Clear ();
 			time = 0;
-			levelToLoad = null;
 			Time.timeScale = 1;
 			AudioListener.volume = 1;
 			Screen.width = 1280;
