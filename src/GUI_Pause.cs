@@ -37,6 +37,7 @@ public class GUI_Pause : MonoBehaviour {
 		{
 			Btn_Sound.guiTexture.texture = Sound_OnTex;
 		}
+		MenuGUI_FT.Sound = AudioListener.volume != 0;
 
 	}
 

@@ -8,7 +8,9 @@ public class Sound_RS : MonoBehaviour {
 	public static bool Sound;
 	// Use this for initialization
 	void Start () {
-		Sound = true;
+		// The volume outlives the scene, so the flag and the button follow it.
+		Sound = AudioListener.volume != 0;
+		guiTexture.texture = Sound ? Sound_On_Texture : Sound_Off_Texture;
 	}
 	
 	// Update is called once per frame
