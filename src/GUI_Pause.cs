@@ -50,7 +50,7 @@ public class GUI_Pause : MonoBehaviour {
 	{
 		if (Input.GetMouseButtonDown (0)) 
 		{
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 		}
 		if (Input.GetMouseButtonUp (0)) 
 		{

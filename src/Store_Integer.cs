@@ -34,7 +34,7 @@ public class Store_Integer : MonoBehaviour {
 		{
 			if (MenuGUI_FT.myScript.IamIn == "store") 
 			{
-				MovementControl ((Vector2)Input.mousePosition);
+				MovementControl (Input.mousePosition);
 			}
 		}
 	}
